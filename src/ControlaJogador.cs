@@ -80,8 +80,8 @@ public class ControlaJogador : MonoBehaviour
     } 
 
     /// <summary>
-    /// One heart goes per 25 health: 75 hides health4, 50 health2, 25 health3, 0 health1. For
-    /// example, Vida 40 leaves health1 and health3.
+    /// One heart goes per 25 health from the last: 75 hides health4, 50 health3, 25 health2, 0
+    /// health1. For example, Vida 40 leaves health1 and health2.
     /// </summary>
     private void ControlaVidaInterface()
     {
@@ -92,12 +92,12 @@ public class ControlaJogador : MonoBehaviour
 
         if (Vida <= 50)
         {
-            health2.gameObject.SetActive(false);
+            health3.gameObject.SetActive(false);
         }
 
         if (Vida <= 25)
         {
-            health3.gameObject.SetActive(false);
+            health2.gameObject.SetActive(false);
         }
 
         if (Vida <= 0)
@@ -137,9 +137,7 @@ public class ControlaJogador : MonoBehaviour
         Vida -= dano;
         ControlaAudio.Instance.PlayOneShot(SomDeDano);
         ControlaVidaInterface();
-        // Vivo is not checked, so every hit at or below zero runs Morreu again and appends another
-        // line.
-        if (Vida <= 0)
+        if (Vida <= 0 && Vivo)
         {
             Morreu();
         }
