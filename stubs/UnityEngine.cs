@@ -14,8 +14,8 @@ public class Object
     public static T FindObjectOfType<T>() where T : Object
     {
         foreach (GameObject g in SceneManager.objects)
-            if (g.activeInHierarchy && g.GetComponent<T>() != null)
-                return g.GetComponent<T>();
+            if (g.activeInHierarchy && g.GetComponent<T>() is T found)
+                return found;
         return null;
     }
 
