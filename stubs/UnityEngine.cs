@@ -257,10 +257,11 @@ public static class Physics
                 continue;
             // Per axis, the distances at which the ray crosses the box's two faces.
             float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+            Vector3 center = g.transform.position;
             for (int axis = 0; axis < 3; axis++)
             {
-                float near = (g.transform.position[axis] - box.size[axis] / 2 - ray.origin[axis]) / ray.direction[axis];
-                float far = (g.transform.position[axis] + box.size[axis] / 2 - ray.origin[axis]) / ray.direction[axis];
+                float near = (center[axis] - box.size[axis] / 2 - ray.origin[axis]) / ray.direction[axis];
+                float far = (center[axis] + box.size[axis] / 2 - ray.origin[axis]) / ray.direction[axis];
                 enter = Math.Max(enter, Math.Min(near, far));
                 exit = Math.Min(exit, Math.Max(near, far));
             }
