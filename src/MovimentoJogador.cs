@@ -12,7 +12,7 @@ public class MovimentoJogador : MovimentoPersonagem
         if (Physics.Raycast(raioCamera, out impacto, 1000f, mascaraChao))
         {
             Vector3 posicao = impacto.point - transform.position;
-            posicao.y = transform.position.y;
+            posicao.y = 0;
             Rotacionar(posicao);
         }
     }

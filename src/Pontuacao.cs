@@ -24,9 +24,9 @@ public class Pontuacao : MonoBehaviour
         foreach (string texto in ArquivoTexto)
         {
             NomeEPontuacao = texto.Split('-');
-            // Each line must be "name-score"; a line without a dash or with a non-numeric score
+            // Each line must be "name-score", the score after the last dash; a non-numeric score
             // throws here.
-            pontuacao.Add(new PontuacaoJogador() { Name = NomeEPontuacao[0], Score = int.Parse(NomeEPontuacao[1]) });//separa o documento em username e score
+            pontuacao.Add(new PontuacaoJogador() { Name = string.Join("-", NomeEPontuacao[..^1]), Score = int.Parse(NomeEPontuacao[^1]) });//separa o documento em username e score
         }
         ///ordena o texto para mostrar os 10 maiores
         var TopTen = pontuacao.OrderByDescending(x => x.Score).ToList();

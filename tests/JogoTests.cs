@@ -196,10 +196,13 @@ public class JogoTests
     public void GameOverListsTheTenHighestScoresFirst()
     {
         File.WriteAllLines(pasta + "/score.txt", Enumerable.Range(1, 11).Select(i => "P" + i + " - " + i));
-        Jogar("Ana").TomaDano(100);
+        ControlaJogador jogador = Jogar("Ana-Bia");
+        jogador.Pontuacao = 12;
+        jogador.TomaDano(100);
         Quadros(1);
         string[] linhas = Achar<Pontuacao>().PontuacaoTxt.text.Split('\n', StringSplitOptions.RemoveEmptyEntries);
-        Assert.Equal(Enumerable.Range(2, 10).Reverse(), linhas.Select(l => int.Parse(l.Split('-')[1])));
+        Assert.Equal("Ana-Bia  - 12", linhas[0]);
+        Assert.Equal(Enumerable.Range(3, 9).Reverse(), linhas.Skip(1).Select(l => int.Parse(l.Split('-')[1])));
     }
 
     [Fact]
