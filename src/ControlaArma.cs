@@ -37,7 +37,7 @@ public class ControlaArma : MonoBehaviour
             return;
         }
 
-        if ((Input.GetButtonDown("Fire1")) && Pente != 0 && !recarregando && jogador.Vivo)
+        if (Input.GetButtonDown("Fire1") && Pente != 0 && !recarregando && jogador.Vivo)
         {
             Instantiate(Projetil, CanoDaArma.transform.position, CanoDaArma.transform.rotation); //Instancia na posição da arma o projetil com a posição do Cano
             ControlaAudio.Instance.PlayOneShot(SomDeTiro);

@@ -13,7 +13,7 @@ public class MovimentoPersonagem : MonoBehaviour
     {
         // Direction is normalized, so diagonal input moves no faster; the step is speed times
         // frame time.
-        meuRigidbody.MovePosition(((meuRigidbody.position) + (direcao.normalized * velocidade * Time.deltaTime)));
+        meuRigidbody.MovePosition(meuRigidbody.position + direcao.normalized * velocidade * Time.deltaTime);
     }
 
     public void Rotacionar(Vector3 direcao)
