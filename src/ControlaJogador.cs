@@ -117,7 +117,7 @@ public class ControlaJogador : MonoBehaviour
         // For example, 135.7 seconds shows 2 Min 15 Sec.
         int min = (int)(Time.timeSinceLevelLoad / 60);
         int sec = (int)(Time.timeSinceLevelLoad % 60);
-        NameTxt.text = NomeJogador.ToString().Trim();
+        NameTxt.text = NomeJogador.Trim();
         ScoreTxt.text = "" + Pontuacao;
         TimeTxt.text = "" + min + " Min " + sec + " Sec";
 
@@ -125,7 +125,7 @@ public class ControlaJogador : MonoBehaviour
         // Appends one line per call to score.txt in the data folder and creates the file if
         // needed.
         StreamWriter arq = File.AppendText(Application.dataPath + "/score.txt");
-        arq.WriteLine(NomeJogador.ToString().Trim() + " - " + Pontuacao);
+        arq.WriteLine(NomeJogador.Trim() + " - " + Pontuacao);
         arq.Close();
 
 
